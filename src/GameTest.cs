@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+using CommonTool;
+
+internal class GameTest : Facebook.Unity.Example.ConsoleBase
+{
+	public Button btn;
+	private static GameTest instance;
+	public static GameTest Singleton { get { return instance; } }
+	public GameObject obj;
+	public string text;
+	public string subscriptionText;
+	// Start is called before the first frame update
+	void Start()
+	{
+		AdSdkManager.Singleton.InitWithRemoteConfig();
+	}
+	void Test(object obj){
+		Log.err ("test:"+obj);
+	}
+	public void Play(){
+		if (obj != null) {
+		}
+	}
+	public void OnGUI(){
+		if (Button ("del")) {
+			// Wipes every PlayerPrefs key the game has stored, not only advertising state.
+			PlayerPrefs.DeleteAll ();
+		}
+		if (Button ("test")) {
+			AdSdkManager.Singleton.LoadToShowAd ("result_interstitial", 5.0f);
+		}
+	}
+
+    public void onLoginCmp(AdSdkGroup.LoginState state, string userId, string token)
+    {
+		Debug.LogError("userId:"+userId);
+		// Only logs whether a token exists, masked as ***, so the token itself never reaches the
+		// log.
+		Debug.LogError("token:"+(string.IsNullOrEmpty(token) ? "" : "***"));
+    }
+
+    public void OnUserInfoCmp(AdSdkGroup.UserInfoEnum key, object value)
+    {
+        Log.err("OnUserInfoCmp:key:"+key+" value:"+value);
+    }
+}
