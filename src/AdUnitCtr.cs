@@ -75,19 +75,19 @@ public class AdUnitCtr
             switch (val.source_name)
             {
                 case "fb":
-                    val.sdkType = (int)AdSDkTypeEnum.FaceBook;
+                    val.sdkType = (int)AdSDkTypeEnum.FB;
                     break;
                 case "admob":
-                    val.sdkType = (int)AdSDkTypeEnum.Admob;
+                    val.sdkType = (int)AdSDkTypeEnum.GP;
                     break;
                 case "vungle":
                     val.sdkType = (int)AdSDkTypeEnum.Vungle;
                     break;
                 case "unity":
-                    val.sdkType = (int)AdSDkTypeEnum.UnityAds;
+                    val.sdkType = (int)AdSDkTypeEnum.Unity;
                     break;
                 case "mediation":
-                    val.sdkType = (int)AdSDkTypeEnum.ImsBillionMedation;
+                    val.sdkType = (int)AdSDkTypeEnum.Mediation;
                     break;
             }
         }

@@ -86,10 +86,11 @@ namespace AudienceNetwork
         {
             isLoaded = true;
             CommonTool.Log.log("HandleOnAdLoaded");
+            HandleOnAdLoad();
         }
 
         /// <summary>
-        /// Load failures go to the shared framework; a successful load only sets isLoaded.
+        /// Load results go to the shared framework.
         /// </summary>
         private void HandleOnAdFailedToLoad(string error)
         {
