@@ -1,4 +1,3 @@
-
 public class LeanTweenExt
 {
     /// <summary>Calls act every time seconds until it returns false; the id is the one LeanTween.cancel takes.</summary>
