@@ -17,12 +17,13 @@ namespace AdSdkGroup
     }
 
     /// <summary>
-    /// Values are explicit and skip 2, so compare by value, never by position.
+    /// Values are explicit, so compare by value, never by position.
     /// </summary>
     public enum LoginSdkId
     {
         local = 0,
         fb = 1,
+        dev = 2,
         gp = 3,
     }
 
