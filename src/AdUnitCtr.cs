@@ -340,7 +340,7 @@ public class AdUnitCtr
         {
             // Loads the view if it is not loaded and shows it if it is. While it is loading, this
             // waits for the load event.
-            curView.LoadToShowAd();
+            curView.LoadToShowAd(nativeParent);
         }
         else
         {

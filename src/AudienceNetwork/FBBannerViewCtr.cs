@@ -63,7 +63,8 @@ namespace AudienceNetwork
         // Destroy the AdView instance
         public override void Destroy()
         {
-            // Clearing the field makes a second Destroy do nothing.
+            base.Destroy();
+            // Clearing the field keeps a second Destroy from disposing again.
             if (adView != null)
             {
                 adView.Dispose();

@@ -8,7 +8,7 @@ namespace AudienceNetwork
     public class FBInterstitialViewCtr : BaseAdViewCtr
     {
         /// <summary>
-        /// Set only by the load callback and read by IsLoad, which gates RealShow.
+        /// Set by the load callback, cleared by Destroy, and read by IsLoad, which gates RealShow.
         /// </summary>
         private bool isLoaded;
         private InterstitialAd adView;
@@ -72,7 +72,9 @@ namespace AudienceNetwork
         // Destroy the AdView instance
         public override void Destroy()
         {
-            // Clearing the field makes a second Destroy do nothing.
+            base.Destroy();
+            isLoaded = false;
+            // Clearing the field keeps a second Destroy from disposing again.
             if (adView != null)
             {
                 adView.Dispose();

@@ -1,6 +1,7 @@
 // Stand-in for the Audience Network ad network: no network is reached. A load answers one
 // simulated second later, success for a non-empty placement id and "No fill" for an empty one;
-// a shown full-screen ad closes one simulated second after it shows.
+// a shown full-screen ad closes one simulated second after it shows, a rewarded video
+// completing first.
 using System;
 using UnityEngine;
 
@@ -121,6 +122,54 @@ namespace AudienceNetwork
             InterstitialAdWillLogImpression?.Invoke();
             After(() => interstitialAdDidClose?.Invoke());
             return true;
+        }
+    }
+
+    public sealed class RewardedVideoAd : SimulatedAd
+    {
+        public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidLoad;
+        public FBRewardedVideoAdBridgeErrorCallback RewardedVideoAdDidFailWithError;
+        public FBRewardedVideoAdBridgeCallback RewardedVideoAdComplete;
+        public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClose;
+
+        public RewardedVideoAd(string placementId) : base(placementId)
+        {
+        }
+
+        public void LoadAd()
+        {
+            RequestLoad(() => RewardedVideoAdDidLoad?.Invoke(), e => RewardedVideoAdDidFailWithError?.Invoke(e));
+        }
+
+        /// <summary>Shows a loaded video, which completes and closes one simulated second later.</summary>
+        public bool Show()
+        {
+            if (!isLoaded)
+            {
+                return false;
+            }
+            isLoaded = false;
+            After(() =>
+            {
+                RewardedVideoAdComplete?.Invoke();
+                RewardedVideoAdDidClose?.Invoke();
+            });
+            return true;
+        }
+    }
+
+    public sealed class NativeAd : SimulatedAd
+    {
+        public FBNativeAdBridgeCallback NativeAdDidLoad;
+        public FBNativeAdBridgeErrorCallback NativeAdDidFailWithError;
+
+        public NativeAd(string placementId) : base(placementId)
+        {
+        }
+
+        public void LoadAd()
+        {
+            RequestLoad(() => NativeAdDidLoad?.Invoke(), e => NativeAdDidFailWithError?.Invoke(e));
         }
     }
 }

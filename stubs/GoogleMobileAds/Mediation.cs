@@ -19,11 +19,6 @@ namespace GoogleMobileAds.Common.Mediation.UnityAds
     }
 }
 
-namespace GoogleMobileAds.Common
-{
-    public class DummyClient { }
-}
-
 namespace GoogleMobileAds.Mediation
 {
     using GoogleMobileAds.Common.Mediation.UnityAds;
