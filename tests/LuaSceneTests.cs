@@ -105,6 +105,7 @@ public class LuaSceneTests
     {
         EngineLoop.Reset();
         var cam = new GameObject("cam").AddComponent<Camera>();
+        cam.projectionMatrix = Matrix4x4.Scale(new Vector3(0.2f, 0.2f, 1));
         GameObject a = new GameObject("a"), b = new GameObject("b"), c = new GameObject("c");
         b.transform.position = c.transform.position = new Vector3(-6, 0, 0);
         LeanTweenExt.MoveWithDirAutoDestoryWhenOutScreen(a, cam, new Vector3(1, 0, 0), 0.5f, false);

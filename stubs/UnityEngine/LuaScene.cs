@@ -1,5 +1,5 @@
-// Stand-in for the engine's collision event data (Collision, Collision2D), an orthographic
-// camera's world-to-viewport mapping, and Transform.RotateAround.
+// Stand-in for the engine's collision event data (Collision, Collision2D), the camera's
+// world-to-viewport mapping, and Transform.RotateAround.
 namespace UnityEngine
 {
     /// <summary>A 3D collision event's data: the other object.</summary>
@@ -14,17 +14,18 @@ namespace UnityEngine
         public GameObject gameObject { get; set; }
     }
 
-    public partial class Camera : Behaviour
+    public partial class Camera
     {
-        /// <summary>Half the height of the view, in world units.</summary>
-        public float orthographicSize = 5f;
-        public float aspect = 1f;
-
-        /// <summary>Where the point is in the view, (0,0) bottom left to (1,1) top right; z its distance in front.</summary>
+        /// <summary>Where the point is in the view, (0,0) bottom left to (1,1) top right, through
+        /// projectionMatrix from the camera's position; z is its distance in front.</summary>
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
+            Matrix4x4 m = projectionMatrix;
             Vector3 d = position - transform.position;
-            return new Vector3(d.x / (2 * orthographicSize * aspect) + 0.5f, d.y / (2 * orthographicSize) + 0.5f, d.z);
+            float w = m.m30 * d.x + m.m31 * d.y + m.m32 * d.z + m.m33;
+            float x = (m.m00 * d.x + m.m01 * d.y + m.m02 * d.z + m.m03) / w;
+            float y = (m.m10 * d.x + m.m11 * d.y + m.m12 * d.z + m.m13) / w;
+            return new Vector3((x + 1) / 2, (y + 1) / 2, d.z);
         }
     }
 
