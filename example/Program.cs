@@ -1,16 +1,20 @@
 // The start: does the engine's part for the ad test scene. It builds the scene's objects, then
 // reads commands from standard input: a button's label clicks it on the next frame, "wait S"
-// runs S simulated seconds; the end of input ends the program.
+// runs S simulated seconds; the end of input ends the program. A Lua script named as the argument
+// runs first in a LuaEnv with every generated wrapper registered, so its callbacks run in the frames.
 using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
+using XLua;
 
 public static class Program
 {
     public static void Main(string[] args)
     {
         BuildScene();
+        var luaEnv = args.Length > 0 ? new LuaEnv() : null;
+        luaEnv?.DoString(File.ReadAllText(args[0]), "@" + args[0]);
 
         string line;
         while ((line = Console.ReadLine()) != null)

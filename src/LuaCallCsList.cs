@@ -1,0 +1,28 @@
+// The type lists that xLua's generator reads: the types Lua calls (each gets a wrapper) and the
+// delegate types that Lua functions become when C# calls them.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using XLua;
+
+public static class LuaCallCsList
+{
+    [LuaCallCSharp]
+    public static List<Type> LuaCallCSharp = new List<Type>()
+    {
+        typeof(LuaCallCsList),
+        typeof(LeanTweenType),
+        typeof(TweenAction),
+    };
+
+    [CSharpCallLua]
+    public static List<Type> CSharpCallLua = new List<Type>()
+    {
+        typeof(Action),
+        typeof(Action<float>),
+        typeof(Action<int, string>),
+        typeof(Action<int, byte[]>),
+        typeof(Action<Vector3>),
+        typeof(Action<GameObject>),
+    };
+}
