@@ -34,32 +34,33 @@ namespace XLua
             translator.wrapRef = lua.Ref(LuaRegistry.Index);
             translator.errorRef = lua.Ref(LuaRegistry.Index);
             XLua.CSObjectWrap.XLuaGenAutoRegister.Init(translator);
-            PushNamespace("");
+            PushNamespace(lua.Handle, "");
             lua.SetGlobal("CS");
             DoString("function typeof(t) return t.UnderlyingSystemType end");
         }
 
         // A namespace table finds a type of its name on first access, or else a namespace under it.
-        private void PushNamespace(string path)
+        private void PushNamespace(IntPtr L, string path)
         {
+            var lua = LuaDLL.Lua.State(L);
             lua.NewTable();
             lua.NewTable();
-            translator.PushFunction(lua.Handle, L =>
+            translator.PushFunction(L, l =>
             {
-                var l = LuaDLL.Lua.State(L);
-                string name = (path.Length > 0 ? path + "." : "") + l.ToString(2, false);
+                var state = LuaDLL.Lua.State(l);
+                string name = (path.Length > 0 ? path + "." : "") + state.ToString(2, false);
                 Type type = FindType(name);
                 if (type != null)
                 {
-                    translator.PushClass(L, type);
+                    translator.PushClass(l, type);
                 }
                 else
                 {
-                    PushNamespace(name);
+                    PushNamespace(l, name);
                 }
-                l.PushCopy(2);
-                l.PushCopy(-2);
-                l.RawSet(1);
+                state.PushCopy(2);
+                state.PushCopy(-2);
+                state.RawSet(1);
                 return 1;
             });
             lua.SetField(-2, "__index");
