@@ -297,13 +297,7 @@ namespace XLua
 
         private int Construct(IntPtr L, Type type)
         {
-            var ctors = type.GetConstructors().Cast<MethodBase>().ToArray();
-            if (type.IsValueType && LuaDLL.Lua.lua_gettop(L) == 1)
-            {
-                Push(L, Activator.CreateInstance(type));
-                return 1;
-            }
-            return Invoke(L, ctors, 2, null, type.FullName + " constructor");
+            return Invoke(L, type.GetConstructors(), 2, null, type.FullName + " constructor");
         }
 
         internal int Invoke(IntPtr L, MethodBase[] methods, int first, object target, string name)

@@ -53,10 +53,10 @@ namespace XLua
             // __index(obj, key): the wrapper's method, then its getter, then reflection.
             lua.PushCopy(-3);
             lua.PushCopy(-3);
-            translator.PushFunction(L, l => Index(l, translator, 1, () => translator.FastGetCSObj(l, 1)), 2);
+            translator.PushFunction(L, l => Index(l, translator, null), 2);
             lua.SetField(-5, "__index");
             lua.PushCopy(-1);
-            translator.PushFunction(L, l => NewIndex(l, translator, () => translator.FastGetCSObj(l, 1)), 1);
+            translator.PushFunction(L, l => NewIndex(l, translator, null), 1);
             lua.SetField(-5, "__newindex");
             lua.Pop(3);
             translator.typeMetas[type] = lua.Ref(LuaRegistry.Index);
@@ -85,10 +85,10 @@ namespace XLua
             // __index(class, key): the static getter, then reflection; methods and values sit in the class table.
             lua.PushCopy(-4);
             lua.PushCopy(-3);
-            translator.PushFunction(L, l => Index(l, translator, 1, () => null, type), 2);
+            translator.PushFunction(L, l => Index(l, translator, type), 2);
             lua.SetField(-4, "__index");
             lua.PushCopy(-1);
-            translator.PushFunction(L, l => NewIndex(l, translator, () => null, type), 1);
+            translator.PushFunction(L, l => NewIndex(l, translator, type), 1);
             lua.SetField(-4, "__newindex");
             lua.Pop(2);
             lua.SetMetaTable(-2);
@@ -119,8 +119,8 @@ namespace XLua
         }
 
         // Upvalue 1 is the table of functions (methods, or the class table), upvalue 2 the getters.
-        // An instance getter takes the object, a static getter nothing.
-        private static int Index(IntPtr L, ObjectTranslator translator, int self, Func<object> target, Type staticType = null)
+        // An instance getter takes the object, a static getter (staticType set) nothing.
+        private static int Index(IntPtr L, ObjectTranslator translator, Type staticType)
         {
             var lua = LuaDLL.Lua.State(L);
             if (lua.Type(2) != LuaType.String)
@@ -138,7 +138,7 @@ namespace XLua
             {
                 if (staticType == null)
                 {
-                    lua.PushCopy(self);
+                    lua.PushCopy(1);
                 }
                 // Lua's own call would long-jump over this C# frame on an error; pcall hands it back.
                 if (lua.PCall(staticType == null ? 1 : 0, 1, 0) != LuaStatus.OK)
@@ -148,13 +148,13 @@ namespace XLua
                 return 1;
             }
             lua.Pop(1);
-            object obj = target();
+            object obj = staticType == null ? translator.FastGetCSObj(L, 1) : null;
             string name = lua.ToString(2, false);
             return translator.PushMember(L, staticType ?? obj.GetType(), obj, name, KeraLua.Lua.UpValueIndex(1)) ? 1 : 0;
         }
 
         // Upvalue 1 is the setter table: an instance setter takes the object and the value, a static one the value.
-        private static int NewIndex(IntPtr L, ObjectTranslator translator, Func<object> target, Type staticType = null)
+        private static int NewIndex(IntPtr L, ObjectTranslator translator, Type staticType)
         {
             var lua = LuaDLL.Lua.State(L);
             lua.PushCopy(2);
@@ -171,7 +171,7 @@ namespace XLua
                 }
                 return 0;
             }
-            object obj = target();
+            object obj = staticType == null ? translator.FastGetCSObj(L, 1) : null;
             string name = lua.ToString(2, false);
             if (translator.SetMember(L, staticType ?? obj.GetType(), obj, name, 3))
             {
