@@ -13,6 +13,12 @@ public static class LuaCallCsList
         typeof(LuaCallCsList),
         typeof(LeanTweenType),
         typeof(TweenAction),
+        typeof(LeanTweenExt),
+        typeof(MouseAgent),
+        typeof(CollisionAgent),
+        typeof(Collision2DAgent),
+        typeof(ModelAssetManager),
+        typeof(ModelAsset),
     };
 
     [CSharpCallLua]
@@ -24,5 +30,8 @@ public static class LuaCallCsList
         typeof(Action<int, byte[]>),
         typeof(Action<Vector3>),
         typeof(Action<GameObject>),
+        typeof(RepeatCallAction),
+        typeof(Action<GameObject, Collision>),
+        typeof(Action<GameObject, Collision2D>),
     };
 }

@@ -9,6 +9,12 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(LuaCallCsList), LuaCallCsListWrap.__Register);
             translator.DelayWrapLoader(typeof(LeanTweenType), LeanTweenTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(TweenAction), TweenActionWrap.__Register);
+            translator.DelayWrapLoader(typeof(LeanTweenExt), LeanTweenExtWrap.__Register);
+            translator.DelayWrapLoader(typeof(MouseAgent), MouseAgentWrap.__Register);
+            translator.DelayWrapLoader(typeof(CollisionAgent), CollisionAgentWrap.__Register);
+            translator.DelayWrapLoader(typeof(Collision2DAgent), Collision2DAgentWrap.__Register);
+            translator.DelayWrapLoader(typeof(ModelAssetManager), ModelAssetManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ModelAsset), ModelAssetWrap.__Register);
         }
     }
 }
