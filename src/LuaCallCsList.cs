@@ -13,6 +13,10 @@ public static class LuaCallCsList
         typeof(LuaCallCsList),
         typeof(LeanTweenType),
         typeof(TweenAction),
+        typeof(live2d.framework.L2DModelMatrix),
+        typeof(live2d.framework.L2DMotionManager),
+        typeof(live2d.framework.L2DPhysics),
+        typeof(live2d.framework.L2DPose),
     };
 
     [CSharpCallLua]
