@@ -13,6 +13,9 @@ public static class LuaCallCsList
         typeof(LuaCallCsList),
         typeof(LeanTweenType),
         typeof(TweenAction),
+        typeof(HttpHelper),
+        typeof(LuaSocketManager),
+        typeof(LuaUpdateManager),
     };
 
     [CSharpCallLua]

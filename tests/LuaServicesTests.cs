@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
+using XLua;
 using Xunit;
 
 public class LuaServicesTests
@@ -81,29 +82,31 @@ public class LuaServicesTests
     }
 
     [Fact]
-    public void SocketSendsReceivesAndReportsPeerClose()
+    public void SocketFromLuaSendsReceivesAndReportsPeerClose()
     {
         EngineLoop.Reset();
         var peer = new TcpListener(IPAddress.Loopback, 0);
         peer.Start();
-        var log = new StringBuilder();
-        var manager = LuaSocketManager.Singleton;
-        manager.InitLua((id, data) => log.Append("data " + id + " " + Encoding.UTF8.GetString(data) + ";"),
-            () => log.Append("connect;"), () => log.Append("error;"), () => log.Append("close;"));
-        manager.Connect("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port, 5);
+        using var env = new LuaEnv();
+        env.DoString(@"log = ''
+            net = CS.LuaSocketManager.Singleton
+            net:InitLua(function(id, bytes) log = log .. 'data ' .. id .. ' ' .. bytes .. ';' end,
+                function() log = log .. 'connect;' net:Send(7, 'hi') end,
+                function() log = log .. 'error;' end, function() log = log .. 'close;' end)
+            net:Connect('127.0.0.1', " + ((IPEndPoint)peer.LocalEndpoint).Port + ", 5)");
+        Func<string> log = () => (string)env.DoString("return log")[0];
         using (var conn = peer.AcceptTcpClient())
         {
-            FramesUntil(() => manager.IsConnected());
-            manager.Send(7, Encoding.UTF8.GetBytes("hi"));
+            FramesUntil(() => log() != "");
             var frame = new byte[10];
             conn.GetStream().ReadExactly(frame);
             Assert.Equal(new byte[] { 0, 0, 0, 2, 0, 0, 0, 7, (byte)'h', (byte)'i' }, frame);
             conn.GetStream().Write(new byte[] { 0, 0, 0, 2, 0, 0, 1, 0, (byte)'y', (byte)'o' });
         }
         peer.Stop();
-        FramesUntil(() => log.ToString().EndsWith("close;"));
-        Assert.Equal("connect;data 256 yo;close;", log.ToString());
-        Assert.False(manager.IsConnected());
+        FramesUntil(() => log().EndsWith("close;"));
+        Assert.Equal("connect;data 256 yo;close;", log());
+        Assert.False(LuaSocketManager.Singleton.IsConnected());
     }
 
     [Fact]

@@ -9,6 +9,9 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(LuaCallCsList), LuaCallCsListWrap.__Register);
             translator.DelayWrapLoader(typeof(LeanTweenType), LeanTweenTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(TweenAction), TweenActionWrap.__Register);
+            translator.DelayWrapLoader(typeof(HttpHelper), HttpHelperWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaSocketManager), LuaSocketManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaUpdateManager), LuaUpdateManagerWrap.__Register);
         }
     }
 }
