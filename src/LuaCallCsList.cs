@@ -23,6 +23,9 @@ public static class LuaCallCsList
         typeof(Collision2DAgent),
         typeof(ModelAssetManager),
         typeof(ModelAsset),
+        typeof(HttpHelper),
+        typeof(LuaSocketManager),
+        typeof(LuaUpdateManager),
     };
 
     [CSharpCallLua]

@@ -19,6 +19,9 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(Collision2DAgent), Collision2DAgentWrap.__Register);
             translator.DelayWrapLoader(typeof(ModelAssetManager), ModelAssetManagerWrap.__Register);
             translator.DelayWrapLoader(typeof(ModelAsset), ModelAssetWrap.__Register);
+            translator.DelayWrapLoader(typeof(HttpHelper), HttpHelperWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaSocketManager), LuaSocketManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaUpdateManager), LuaUpdateManagerWrap.__Register);
         }
     }
 }
