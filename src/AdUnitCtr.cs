@@ -27,6 +27,7 @@ public class AdUnitCtr
     public Dictionary<string, BaseAdViewCtr> views; //广告view
     private BaseAdViewCtr curView; //当前广告
     private Action<string, int> resultCallback; //结果回调
+    private GComponent nativeParent; // the placeholder given to LoadToShow, passed to each load
     public bool autoShow; //load Plat pre 不允许自动播放
 
     /// <summary>
@@ -210,7 +211,7 @@ public class AdUnitCtr
             {
                 SetUsingViewCtr(ctr);
                 CommonTool.Log.err("seqLoad:" + placementName + " :" + ctr.sdkType);
-                ctr.LoadAd();
+                ctr.LoadAd(nativeParent);
             }
             else
             {
@@ -317,6 +318,7 @@ public class AdUnitCtr
         CommonTool.Log.err("autoShow:" + autoShow.ToString());
         // A previous callback that had not fired is dropped without being called.
         resultCallback = action;
+        this.nativeParent = nativeParent;
 
         LeanTween.cancel(timer);
 

@@ -131,6 +131,7 @@ public class BaseAdViewCtr : MonoBehaviour
     public virtual void Destroy()
     {
         this.isShowing = false;
+        this.isload = false;
         this.loadState = AdLoadState.notLoad;
     }
 

@@ -80,21 +80,32 @@ public class AdTests
         Assert.Equal(AdRewardResult.success, got);
     }
 
-    [Fact]
-    public void NativeShowsInItsPlaceholderAndHideAdHidesIt()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)] // first call, nothing preloaded: the waterfall's load shows in the placeholder
+    public void NativeShowsInItsPlaceholderAndHideAdHidesIt(bool preload)
     {
         var m = Scene();
         var holder = new GComponent { name = "holder", visible = false };
         holder.AddChild(new GObject { name = "mediaView", size = new Vector2(300, 200) });
         holder.AddChild(new GObject { name = "clickBtn" });
-        Assert.False(m.IsCanShow("native", true));
-        EngineLoop.Run(1.5f);
-        m.LoadToShowAd("native", 5, null, holder);
+        if (preload)
+        {
+            Assert.False(m.IsCanShow("native", true));
+            EngineLoop.Run(1.5f);
+        }
+        int got = -1;
+        m.LoadToShowAd("native", 5, (n, r) => got = r, holder);
+        EngineLoop.Run(preload ? 0 : 1.5f);
         Assert.True(holder.visible);
         Assert.True(m.IsShowing("native"));
+        var view = m.GetAdUnitCtr("native").views["nativen"];
+        Assert.Same(holder, view.baseNative.nativeParent);
+        Assert.Equal(300, view.baseNative.mediaViewRect.width);
         m.HideAd("native");
         Assert.False(holder.visible);
         Assert.False(m.IsShowing("native"));
+        Assert.Equal(-1, got);
     }
 
     [Fact]
@@ -106,6 +117,7 @@ public class AdTests
         Assert.True(m.IsShowing("banner"));
         m.HideAd("banner");
         Assert.False(m.IsShowing("banner"));
+        Assert.False(m.IsCanShow("banner", false));
         m.LoadToShowAd("banner");
         Assert.False(m.IsShowing("banner"));
         EngineLoop.Run(1.5f);
