@@ -32,7 +32,7 @@ public static class Program
         }
     }
 
-    /// <summary>The ad test scene: AdSdkManager with its two config assets, and GameTest.</summary>
+    /// <summary>The ad test scene: AdSdkManager with its two config assets, and GameTest with the server list's address.</summary>
     public static void BuildScene()
     {
         EngineLoop.Reset();
@@ -42,7 +42,7 @@ public static class Program
         ads.adPlacementAsset = ReadAsset("ad_placement.json");
         ads.adIdConfigAsset = ReadAsset("ad_id_config.json");
         manager.SetActive(true);
-        new GameObject("GameTest").AddComponent<GameTest>();
+        new GameObject("GameTest").AddComponent<GameTest>().serverListUrl = Environment.GetEnvironmentVariable("SERVER_LIST_URL");
         EngineLoop.Frame();
     }
 

@@ -1,6 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using CommonTool;
+using AdSdkGroup;
+using Firebase;
 
 internal class GameTest : Facebook.Unity.Example.ConsoleBase
 {
@@ -10,9 +12,12 @@ internal class GameTest : Facebook.Unity.Example.ConsoleBase
 	public GameObject obj;
 	public string text;
 	public string subscriptionText;
+	public string serverListUrl; // the server list's address, set in the scene
 	// Start is called before the first frame update
 	void Start()
 	{
+		UIManager.Singleton.RegisterWindow (WinResConfig.downloadWindow.name, msg => Log.log ("DownloadWindow:" + (DONWLOAD_EVENT)msg));
+		FirebaseRemoteManager.Init ();
 		AdSdkManager.Singleton.InitWithRemoteConfig();
 	}
 	void Test(object obj){
@@ -29,6 +34,22 @@ internal class GameTest : Facebook.Unity.Example.ConsoleBase
 		}
 		if (Button ("test")) {
 			AdSdkManager.Singleton.LoadToShowAd ("result_interstitial", 5.0f);
+		}
+		if (Button ("login")) {
+			LoginManager.Singleton.InitAndLogin (LoginSdkId.fb, onLoginCmp);
+		}
+		if (Button ("userinfo")) {
+			LoginManager.Singleton.ReqUserInfo (UserInfoEnum.userName, OnUserInfoCmp);
+			LoginManager.Singleton.ReqUserInfo (UserInfoEnum.userEmail, OnUserInfoCmp);
+		}
+		if (Button ("logout")) {
+			LoginManager.Singleton.LogOut (null);
+		}
+		if (Button ("update")) {
+			HttpHelper.Get (serverListUrl, new System.Uri (serverListUrl).Port, 10, (code, text) => {
+				ServerList.Singleton.Load (text);
+				AppUpdate.Singleton.Enter ();
+			}, (code, text) => Log.err ("server list:" + code + " " + text));
 		}
 	}
 

@@ -11,7 +11,7 @@ using Xunit;
 
 public class LuaServicesTests
 {
-    private static int FreePort()
+    internal static int FreePort()
     {
         var l = new TcpListener(IPAddress.Loopback, 0);
         l.Start();
@@ -21,7 +21,7 @@ public class LuaServicesTests
     }
 
     // Frames until done, for at most 10 s of real time: answers come from other threads.
-    private static void FramesUntil(Func<bool> done)
+    internal static void FramesUntil(Func<bool> done)
     {
         var sw = Stopwatch.StartNew();
         while (!done() && sw.Elapsed.TotalSeconds < 10)

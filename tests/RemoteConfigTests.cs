@@ -37,17 +37,28 @@ public class RemoteConfigTests
     }
 
     [Fact]
-    public void FetchSavesAdConfigThatAdSdkManagerThenUses()
+    public void StartFetchesAdConfigThatTheNextStartUsesWithoutFetching()
     {
-        Program.BuildScene();
-        Assert.Equal(Placements, Fetch("{\"ad_config\":" + Placements + "}"));
-        Assert.Equal(Placements, PlayerPrefs.GetString("Ad_Config"));
-        Assert.True(PlayerPrefs.HasKey("RemoteConfigTime"));
-        Assert.True(FirebaseRemoteManager.Singleton == null);
+        UseFile("{\"ad_config\":" + Placements + "}");
+        string prefs = Path.GetTempFileName();
+        File.Delete(prefs);
+        Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefs);
+        try
+        {
+            Program.BuildScene();
+            LuaServicesTests.FramesUntil(() => FirebaseRemoteManager.Singleton == null);
+            Assert.Equal(Placements, PlayerPrefs.GetString("Ad_Config"));
 
-        AdSdkManager.Singleton.InitWithRemoteConfig();
-        Assert.NotNull(AdSdkManager.Singleton.GetAdUnitCtr("remote_banner"));
-        Assert.Null(AdSdkManager.Singleton.GetAdUnitCtr("result_interstitial"));
+            Program.BuildScene();
+            Assert.True(FirebaseRemoteManager.Singleton == null);
+            Assert.NotNull(AdSdkManager.Singleton.GetAdUnitCtr("remote_banner"));
+            Assert.Null(AdSdkManager.Singleton.GetAdUnitCtr("result_interstitial"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", null);
+            File.Delete(prefs);
+        }
     }
 
     [Fact]

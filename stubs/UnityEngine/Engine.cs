@@ -46,14 +46,58 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Preferences kept in memory for the process.</summary>
+    /// <summary>
+    /// Preferences kept in memory; when the environment variable PLAYER_PREFS_FILE names a file,
+    /// loaded from it at first use and written to it on each change, as the engine keeps them
+    /// between starts.
+    /// </summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        private static string file;
+        private static Dictionary<string, object> loaded;
+
+        private static Dictionary<string, object> values
+        {
+            get
+            {
+                if (loaded == null)
+                {
+                    loaded = new Dictionary<string, object>();
+                    file = Environment.GetEnvironmentVariable("PLAYER_PREFS_FILE");
+                    if (!string.IsNullOrEmpty(file) && File.Exists(file))
+                    {
+                        // Each key is stored as [type, value].
+                        foreach (var kv in JsonSerializer.Deserialize<Dictionary<string, JsonElement[]>>(File.ReadAllText(file)))
+                        {
+                            JsonElement v = kv.Value[1];
+                            switch (kv.Value[0].GetString())
+                            {
+                                case "Single": loaded[kv.Key] = v.GetSingle(); break;
+                                case "Int32": loaded[kv.Key] = v.GetInt32(); break;
+                                default: loaded[kv.Key] = v.GetString(); break;
+                            }
+                        }
+                    }
+                }
+                return loaded;
+            }
+        }
+
+        /// <summary>For the host's Reset: the next use loads the preferences anew, as at a start.</summary>
+        internal static void Unload()
+        {
+            loaded = null;
+        }
 
         private static T Get<T>(string key, T defaultValue)
         {
             return values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
+        }
+
+        private static void Set(string key, object value)
+        {
+            values[key] = value;
+            Save();
         }
 
         public static string GetString(string key, string defaultValue = "")
@@ -63,7 +107,7 @@ namespace UnityEngine
 
         public static void SetString(string key, string value)
         {
-            values[key] = value;
+            Set(key, value);
         }
 
         public static float GetFloat(string key, float defaultValue = 0f)
@@ -73,7 +117,7 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value)
         {
-            values[key] = value;
+            Set(key, value);
         }
 
         public static int GetInt(string key, int defaultValue = 0)
@@ -83,7 +127,7 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value)
         {
-            values[key] = value;
+            Set(key, value);
         }
 
         public static bool HasKey(string key)
@@ -94,15 +138,21 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             values.Remove(key);
+            Save();
         }
 
         public static void DeleteAll()
         {
             values.Clear();
+            Save();
         }
 
         public static void Save()
         {
+            if (!string.IsNullOrEmpty(file))
+            {
+                File.WriteAllText(file, JsonSerializer.Serialize(values.ToDictionary(kv => kv.Key, kv => new[] { kv.Value.GetType().Name, kv.Value })));
+            }
         }
     }
 

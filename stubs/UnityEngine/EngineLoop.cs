@@ -71,7 +71,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Destroys every object, clears PlayerPrefs, tweens and input, and sets time to 0.</summary>
+        /// <summary>Destroys every object, reloads PlayerPrefs as at a start (empty without a prefs file), clears tweens and input, and sets time to 0.</summary>
         public static void Reset()
         {
             foreach (var o in objects.ToList())
@@ -79,7 +79,7 @@ namespace UnityEngine
                 Object.Destroy(o);
             }
             objects.Clear();
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Unload();
             LeanTween.reset();
             keys.Clear();
             pendingClicks.Clear();
