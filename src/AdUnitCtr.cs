@@ -304,8 +304,10 @@ public class AdUnitCtr
         {
             if (resultCallback != null)
             {
-                resultCallback(placementName, result);
+                // Cleared before the call, so a LoadToShow made from inside it keeps its own callback.
+                Action<string, int> callback = resultCallback;
                 resultCallback = null;
+                callback(placementName, result);
             }
         }
     }

@@ -34,8 +34,8 @@ public class MoveCarByPath : MonoBehaviour
         {
             curCarPathCount[CarType] = 0;
         }
-        // Uses > rather than >=, so with maxCarPathCount 10 an eleventh car still starts.
-        if (curCarPathCount[CarType] > maxCarPathCount)
+        // At most maxCarPathCount cars of a type move at once.
+        if (curCarPathCount[CarType] >= maxCarPathCount)
         {
             if (destoryOnOver)
             {
@@ -58,10 +58,10 @@ public class MoveCarByPath : MonoBehaviour
         curIndex++;
         if (curIndex >= points.Count)
         {
+            // This is the only place a started car gives back its slot.
+            curCarPathCount[CarType]--;
             if (destoryOnOver)
             {
-                // This is the only place a started car gives back its slot.
-                curCarPathCount[CarType]--;
                 LeanTween.cancel(this.gameObject);
                 ResHelper.DestroyGameObjectNoRef(this.gameObject, cacheOnDestory);
             }

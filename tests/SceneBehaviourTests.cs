@@ -7,7 +7,7 @@ public class SceneBehaviourTests
     {
         var car = new GameObject("car").AddComponent<MoveCarByPath>();
         car.CarType = type;
-        car.maxCarPathCount = 0;
+        car.maxCarPathCount = 1;
         car.speed = 2;
         car.cacheOnDestory = cache;
         car.points.Add(new MoveCarParam { pos = new Vector3(3, 0, 0), showObj = a });
@@ -41,6 +41,22 @@ public class SceneBehaviourTests
 
         var next = Car(cache ? 71 : 72, cache, a, b);
         next.Play(); // the finished car gave its slot back
+        EngineLoop.Run(0.5f);
+        Assert.True(next.transform.position.x > 0.9f);
+    }
+
+    [Fact]
+    public void CarKeptAtThePathsEndGivesItsSlotBack()
+    {
+        EngineLoop.Reset();
+        GameObject a = new GameObject("a"), b = new GameObject("b");
+        var car = Car(73, true, a, b);
+        car.destoryOnOver = false;
+        car.Play();
+        EngineLoop.Run(4);
+        Assert.True(car.gameObject.activeSelf && car.transform.position == new Vector3(3, 4, 0));
+        var next = Car(73, true, a, b);
+        next.Play();
         EngineLoop.Run(0.5f);
         Assert.True(next.transform.position.x > 0.9f);
     }

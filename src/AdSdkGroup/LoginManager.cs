@@ -71,6 +71,10 @@ namespace AdSdkGroup
             if (ctr != null)
             {
                 ctr.logOut();
+                if (logOut != null)
+                {
+                    logOut();
+                }
             }
         }
         

@@ -57,7 +57,7 @@ namespace Firebase
         private void InitSelf(Action<string> fetchResult = null)
         {
             LeanTween.cancel(timer);
-            // If no fetch completes within 30 s, the object destroys itself. FetchComplete cancels
+            // If no fetch result arrives within 30 s, the object destroys itself. Update cancels
             // this timer.
             timer = LeanTween.delayedCall(30, OnTimeout).id;
             resultAction = fetchResult;
@@ -148,7 +148,6 @@ namespace Firebase
         private void FetchComplete(System.Threading.Tasks.Task fetchTask)
         {
 
-            LeanTween.cancel(timer);
             if (fetchTask.IsCanceled)
             {
                 Debug.Log("Fetch canceled.");
@@ -205,10 +204,11 @@ namespace Firebase
             if (isRemoteConfigFinish)
             {
                 isRemoteConfigFinish = false;
+                LeanTween.cancel(timer);
 
-                // Fetch callbacks arrive through ContinueWith, off Unity's main thread, so saving
-                // to PlayerPrefs and destroying the object wait until here, where Unity APIs may
-                // be called.
+                // Fetch callbacks arrive through ContinueWith, off Unity's main thread, so cancelling
+                // the timer, saving to PlayerPrefs and destroying the object wait until here, where
+                // Unity APIs may be called.
                 SaveConfig(remoteConfig);
 
                 Destroy();
