@@ -108,7 +108,7 @@ public class AdSdkManager : MonoBehaviour
 	 */
 	public AdSdkGroup.ADSDkListConfig GetSdkConfigFromJson(string config)
 	{
-		AdSdkGroup.ADSDkListConfig AdSDkListConfig = null;
+		AdSdkGroup.ADSDkListConfig sdkListConfig = null;
 		// JsonUtility cannot parse a top-level JSON array, so the array is wrapped in an object,
 		// e.g. "[{..}]" becomes {"list":[{..}]}. Empty config or a parse error returns null.
 		string listConfig = string.Format("{{\"list\":{0}}}", config);
@@ -117,7 +117,7 @@ public class AdSdkManager : MonoBehaviour
 		{
 			if (!String.IsNullOrEmpty(config))
 			{
-				AdSDkListConfig = JsonUtility.FromJson<AdSdkGroup.ADSDkListConfig>(listConfig);
+				sdkListConfig = JsonUtility.FromJson<AdSdkGroup.ADSDkListConfig>(listConfig);
 			}
 		}
 		catch (Exception ex)
@@ -125,7 +125,7 @@ public class AdSdkManager : MonoBehaviour
 			CommonTool.Log.err("parse json config error:" + ex);
 		}
 
-		return AdSDkListConfig;
+		return sdkListConfig;
 	}
 
 	public void InitAdIdConfig(string json)

@@ -71,24 +71,24 @@ public class AdUnitCtr
         this.adConfig.ad_sources.Sort((a, b) => { return b.priority - a.priority; });
 
         // A source name not listed here keeps its previous sdkType.
-        foreach (var val in adConfig.ad_sources)
+        foreach (var resource in adConfig.ad_sources)
         {
-            switch (val.source_name)
+            switch (resource.source_name)
             {
                 case "fb":
-                    val.sdkType = (int)AdSDkTypeEnum.FB;
+                    resource.sdkType = (int)AdSDkTypeEnum.FB;
                     break;
                 case "admob":
-                    val.sdkType = (int)AdSDkTypeEnum.GP;
+                    resource.sdkType = (int)AdSDkTypeEnum.GP;
                     break;
                 case "vungle":
-                    val.sdkType = (int)AdSDkTypeEnum.Vungle;
+                    resource.sdkType = (int)AdSDkTypeEnum.Vungle;
                     break;
                 case "unity":
-                    val.sdkType = (int)AdSDkTypeEnum.Unity;
+                    resource.sdkType = (int)AdSDkTypeEnum.Unity;
                     break;
                 case "mediation":
-                    val.sdkType = (int)AdSDkTypeEnum.Mediation;
+                    resource.sdkType = (int)AdSDkTypeEnum.Mediation;
                     break;
             }
         }

@@ -29,8 +29,7 @@ public class MoveCarByPath : MonoBehaviour
 
     public void Play()
     {
-        int value = 0;
-        if (!curCarPathCount.TryGetValue(CarType, out value))
+        if (!curCarPathCount.ContainsKey(CarType))
         {
             curCarPathCount[CarType] = 0;
         }

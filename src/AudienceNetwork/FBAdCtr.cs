@@ -24,26 +24,26 @@ namespace AudienceNetwork
     	/// </summary>
     	public override Type GetViewType(AdIdTypeEnum adType)
     	{
-    		string eventCtrType=null;
+    		string viewCtrType=null;
     		switch(adType)
     		{
     			case  AdIdTypeEnum.banner:
-    			eventCtrType="AudienceNetwork.FBBannerViewCtr";
+    			viewCtrType="AudienceNetwork.FBBannerViewCtr";
     			break;
     			case  AdIdTypeEnum.interstitial:
-    			eventCtrType="AudienceNetwork.FBInterstitialViewCtr";
+    			viewCtrType="AudienceNetwork.FBInterstitialViewCtr";
     			break;
     			case  AdIdTypeEnum.reward:
-                eventCtrType = "AudienceNetwork.FBRewardViewCtr";
+                viewCtrType = "AudienceNetwork.FBRewardViewCtr";
                 break;
             case AdIdTypeEnum.native:
-                eventCtrType = "AudienceNetwork.FBNativeViewCtr";
+                viewCtrType = "AudienceNetwork.FBNativeViewCtr";
                 break;
         }
-        if (!string.IsNullOrEmpty(eventCtrType))
+        if (!string.IsNullOrEmpty(viewCtrType))
         {
             // Type.GetType returns null when the name does not resolve in this assembly.
-            return Type.GetType(eventCtrType);
+            return Type.GetType(viewCtrType);
         }
     	    
             return null;

@@ -87,10 +87,7 @@ namespace Firebase
             var lastTime = long.Parse(PlayerPrefs.GetString("RemoteConfigTime", "0"));
             var nowTime = DateTime.Now.Ticks;
 
-            var twoTimes = System.TimeSpan.FromTicks(nowTime - lastTime);
-
-            var timeSpan = twoTimes.TotalSeconds;
-            return timeSpan > 43200;
+            return System.TimeSpan.FromTicks(nowTime - lastTime).TotalSeconds > 43200;
         }
 
         private void OnTimeout()
@@ -252,8 +249,7 @@ namespace Firebase
                 {
 
                     //记录当前时间
-                    string timeStr = System.DateTime.Now.Ticks.ToString();
-                    PlayerPrefs.SetString("RemoteConfigTime", timeStr);
+                    PlayerPrefs.SetString("RemoteConfigTime", System.DateTime.Now.Ticks.ToString());
 
                     //保存配置
                     PlayerPrefs.SetString("Ad_Config", config);
