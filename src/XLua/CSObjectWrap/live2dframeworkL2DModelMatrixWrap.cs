@@ -17,25 +17,25 @@ public class live2dframeworkL2DModelMatrixWrap
         // The 12 here must equal the number of RegisterFunc calls below, because it sizes the
         // method table. Adding or removing a binding without changing this count leaves the table
         // sized wrongly.
-        Utils.BeginObjectRegister(type, L, translator, 0, 12, 0, 0, -1);
-        // Index -3 is the method table that BeginObjectRegister leaves on the stack, so every
+        Utils.BeginObjectRegister(type, L, translator, 0, 12, 0, 0);
+        // METHOD_IDX is the method table that BeginObjectRegister leaves on the stack, so every
         // instance method is registered there.
-        Utils.RegisterFunc(L, -3, "setPosition", new LuaCSFunction(_m_setPosition));
-        Utils.RegisterFunc(L, -3, "setCenterPosition", new LuaCSFunction(_m_setCenterPosition));
-        Utils.RegisterFunc(L, -3, "top", new LuaCSFunction(_m_top));
-        Utils.RegisterFunc(L, -3, "bottom", new LuaCSFunction(_m_bottom));
-        Utils.RegisterFunc(L, -3, "left", new LuaCSFunction(_m_left));
-        Utils.RegisterFunc(L, -3, "right", new LuaCSFunction(_m_right));
-        Utils.RegisterFunc(L, -3, "centerX", new LuaCSFunction(_m_centerX));
-        Utils.RegisterFunc(L, -3, "centerY", new LuaCSFunction(_m_centerY));
-        Utils.RegisterFunc(L, -3, "setX", new LuaCSFunction(_m_setX));
-        Utils.RegisterFunc(L, -3, "setY", new LuaCSFunction(_m_setY));
-        Utils.RegisterFunc(L, -3, "setHeight", new LuaCSFunction(_m_setHeight));
-        Utils.RegisterFunc(L, -3, "setWidth", new LuaCSFunction(_m_setWidth));
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setPosition", _m_setPosition);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setCenterPosition", _m_setCenterPosition);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "top", _m_top);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "bottom", _m_bottom);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "left", _m_left);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "right", _m_right);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "centerX", _m_centerX);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "centerY", _m_centerY);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setX", _m_setX);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setY", _m_setY);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setHeight", _m_setHeight);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setWidth", _m_setWidth);
         Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
         // The class table gets only the constructor, so there is one class-side field. The matrix
         // has no static members exposed to Lua.
-        Utils.BeginClassRegister(type, L, new LuaCSFunction(__CreateInstance), 1, 0, 0);
+        Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
         Utils.EndClassRegister(type, L, translator);
     }
 

@@ -14,15 +14,15 @@ public class live2dframeworkL2DMotionManagerWrap
         ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
         Type type = typeof(live2d.framework.L2DMotionManager);
         // The 6 must match the six RegisterFunc calls that follow.
-        Utils.BeginObjectRegister(type, L, translator, 0, 6, 0, 0, -1);
-        Utils.RegisterFunc(L, -3, "getCurrentPriority", new LuaCSFunction(_m_getCurrentPriority));
-        Utils.RegisterFunc(L, -3, "getReservePriority", new LuaCSFunction(_m_getReservePriority));
-        Utils.RegisterFunc(L, -3, "reserveMotion", new LuaCSFunction(_m_reserveMotion));
-        Utils.RegisterFunc(L, -3, "setReservePriority", new LuaCSFunction(_m_setReservePriority));
-        Utils.RegisterFunc(L, -3, "updateParam", new LuaCSFunction(_m_updateParam));
-        Utils.RegisterFunc(L, -3, "startMotionPrio", new LuaCSFunction(_m_startMotionPrio));
+        Utils.BeginObjectRegister(type, L, translator, 0, 6, 0, 0);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "getCurrentPriority", _m_getCurrentPriority);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "getReservePriority", _m_getReservePriority);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "reserveMotion", _m_reserveMotion);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "setReservePriority", _m_setReservePriority);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "updateParam", _m_updateParam);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "startMotionPrio", _m_startMotionPrio);
         Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
-        Utils.BeginClassRegister(type, L, new LuaCSFunction(__CreateInstance), 1, 0, 0);
+        Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
         Utils.EndClassRegister(type, L, translator);
     }
 

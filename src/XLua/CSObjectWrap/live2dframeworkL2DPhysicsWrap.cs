@@ -14,14 +14,14 @@ public class live2dframeworkL2DPhysicsWrap
     {
         ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
         Type type = typeof(live2d.framework.L2DPhysics);
-        Utils.BeginObjectRegister(type, L, translator, 0, 1, 0, 0, -1);
-        Utils.RegisterFunc(L, -3, "updateParam", new LuaCSFunction(_m_updateParam));
+        Utils.BeginObjectRegister(type, L, translator, 0, 1, 0, 0);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "updateParam", _m_updateParam);
         Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
         // Two class-side fields are needed: the constructor and the static load.
-        Utils.BeginClassRegister(type, L, new LuaCSFunction(__CreateInstance), 2, 0, 0);
-        // Index -4 is the class table, which sits one slot deeper than the method table, so load
+        Utils.BeginClassRegister(type, L, __CreateInstance, 2, 0, 0);
+        // CLS_IDX is the class table, which sits one slot deeper than the method table, so load
         // is called on the class, not on an instance.
-        Utils.RegisterFunc(L, -4, "load", new LuaCSFunction(_m_load_xlua_st_));
+        Utils.RegisterFunc(L, Utils.CLS_IDX, "load", _m_load_xlua_st_);
         Utils.EndClassRegister(type, L, translator);
     }
 

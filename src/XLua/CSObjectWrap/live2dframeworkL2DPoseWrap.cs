@@ -15,17 +15,17 @@ public class live2dframeworkL2DPoseWrap
         ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
         Type type = typeof(live2d.framework.L2DPose);
         // The 5 must match the five instance RegisterFunc calls below.
-        Utils.BeginObjectRegister(type, L, translator, 0, 5, 0, 0, -1);
-        Utils.RegisterFunc(L, -3, "addPartsGroup", new LuaCSFunction(_m_addPartsGroup));
-        Utils.RegisterFunc(L, -3, "updateParam", new LuaCSFunction(_m_updateParam));
-        Utils.RegisterFunc(L, -3, "initParam", new LuaCSFunction(_m_initParam));
-        Utils.RegisterFunc(L, -3, "normalizePartsOpacityGroup", new LuaCSFunction(_m_normalizePartsOpacityGroup));
-        Utils.RegisterFunc(L, -3, "copyOpacityOtherParts", new LuaCSFunction(_m_copyOpacityOtherParts));
+        Utils.BeginObjectRegister(type, L, translator, 0, 5, 0, 0);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "addPartsGroup", _m_addPartsGroup);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "updateParam", _m_updateParam);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "initParam", _m_initParam);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "normalizePartsOpacityGroup", _m_normalizePartsOpacityGroup);
+        Utils.RegisterFunc(L, Utils.METHOD_IDX, "copyOpacityOtherParts", _m_copyOpacityOtherParts);
         Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
         // Two class-side fields are needed, the constructor and load. Load goes on the class table
-        // at index -4.
-        Utils.BeginClassRegister(type, L, new LuaCSFunction(__CreateInstance), 2, 0, 0);
-        Utils.RegisterFunc(L, -4, "load", new LuaCSFunction(_m_load_xlua_st_));
+        // at CLS_IDX.
+        Utils.BeginClassRegister(type, L, __CreateInstance, 2, 0, 0);
+        Utils.RegisterFunc(L, Utils.CLS_IDX, "load", _m_load_xlua_st_);
         Utils.EndClassRegister(type, L, translator);
     }
 
